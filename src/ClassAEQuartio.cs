@@ -1772,6 +1772,40 @@ namespace MathSolver
             dImag = IsEqual(dImag, -dImop) ? 0d : dImag + dImop;
         }
 
+        /// <summary>
+        /// Writes at iPos the reference code of a slot holding dReal+dImag*i: a slot that already
+        /// holds that value, else the first slot above the constants whose code appears nowhere in
+        /// the equation. Nothing else changes, not even the length. It returns false when a part
+        /// passes 1e18 in magnitude or no slot is free.
+        /// </summary>
+        private bool NumberInsert(ref CharPointer cpGlei, int iPos, ref double[] daRefe, ref double[] daImfe, double dReal, double dImag)
+        {
+            int iSlot;
+            if (Math.Abs(dReal) > 1e+18 || Math.Abs(dImag) > 1e+18)
+            {
+                return false;
+            }
+            for (iSlot = 0; iSlot < daRefe.Length; iSlot++)
+            {
+                if (IsEqual(daRefe[iSlot], dReal) && IsEqual(daImfe[iSlot], dImag))
+                {
+                    cpGlei.SetChar(iPos, (char)(iSlot + 128));
+                    return true;
+                }
+            }
+            for (iSlot = 11; iSlot < daRefe.Length; iSlot++)
+            {
+                if (StringFind(ref cpGlei, cpGlei.Position, (char)(iSlot + 128)) < 0)
+                {
+                    daRefe[iSlot] = dReal;
+                    daImfe[iSlot] = dImag;
+                    cpGlei.SetChar(iPos, (char)(iSlot + 128));
+                    return true;
+                }
+            }
+            return false;
+        }
+
         private void NumberMultiply(ref double dReal, ref double dImag, double dReop, double dImop)
         {
             // The old real part is kept, because the imaginary product needs it after dReal is

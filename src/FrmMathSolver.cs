@@ -1155,6 +1155,7 @@ namespace MathSolver
 		//************************************************************
 		public void UpdateMDIChildSettings(FrmChild tChild)
 		{
+			tChild.PerformAction(FrmChild.ActionType.UpdateSettings);
 		}
 
 		//************************************************************

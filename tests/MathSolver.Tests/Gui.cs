@@ -1,0 +1,116 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Runtime.ExceptionServices;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace MathSolver.Tests
+{
+    // Runs the program's forms as Main does, on an STA thread under the X display, each test with
+    // its own settings folder.
+    static class Gui
+    {
+        public static void Run(Action<string> tBody)
+        {
+            Exception tError = null;
+            string sHome = Path.Combine(Path.GetTempPath(), "MathSolverTests", Guid.NewGuid().ToString("N"));
+
+            Directory.CreateDirectory(sHome);
+            // ApplicationData, where the settings file lies, follows XDG_CONFIG_HOME under Mono
+            // and APPDATA under Windows.
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", sHome);
+            Environment.SetEnvironmentVariable("APPDATA", sHome);
+
+            Thread tThread = new Thread(() =>
+            {
+                try
+                {
+                    tBody(sHome);
+                }
+                catch (Exception e)
+                {
+                    tError = e;
+                }
+                foreach (Form tForm in Application.OpenForms.Cast<Form>().ToArray())
+                {
+                    tForm.Dispose();
+                }
+            });
+            tThread.SetApartmentState(ApartmentState.STA);
+            tThread.Start();
+            tThread.Join();
+            if (tError != null)
+            {
+                ExceptionDispatchInfo.Capture(tError).Throw();
+            }
+        }
+
+        public static FrmMathSolver Start()
+        {
+            FrmMathSolver tMain = new FrmMathSolver();
+            tMain.Show();
+            Application.DoEvents();
+            return tMain;
+        }
+
+        public static T Find<T>(Control tParent, string sName) where T : Control
+        {
+            return (T)tParent.Controls.Find(sName, true).Single();
+        }
+
+        public static void Click(FrmMathSolver tMain, string sMenu)
+        {
+            tMain.MainMenuStrip.Items.Find(sMenu, true).Single().PerformClick();
+            Application.DoEvents();
+        }
+
+        public static FrmChild Child(FrmMathSolver tMain)
+        {
+            return (FrmChild)tMain.ActiveMdiChild;
+        }
+
+        // Starts a modal dialog with tStart, runs tAction on it once it is shown and closes it
+        public static void OnDialog<T>(Action tStart, Action<T> tAction) where T : Form
+        {
+            Exception tError = null;
+            bool bShown = false;
+            System.Windows.Forms.Timer tTimer = new System.Windows.Forms.Timer { Interval = 50 };
+
+            tTimer.Tick += (sender, e) =>
+            {
+                T tDialog = Application.OpenForms.OfType<T>().FirstOrDefault(tForm => tForm.Visible);
+                if (tDialog == null)
+                {
+                    return;
+                }
+                tTimer.Stop();
+                bShown = true;
+                try
+                {
+                    tAction(tDialog);
+                }
+                catch (Exception ex)
+                {
+                    tError = ex;
+                }
+                if (!tDialog.IsDisposed && tDialog.Visible)
+                {
+                    tDialog.Close();
+                }
+            };
+            tTimer.Start();
+            tStart();
+            tTimer.Dispose();
+            Application.DoEvents();
+            if (tError != null)
+            {
+                ExceptionDispatchInfo.Capture(tError).Throw();
+            }
+            Assert.True(bShown, typeof(T).Name + " was not shown");
+        }
+    }
+}
