@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Runtime.ExceptionServices;
@@ -62,9 +63,26 @@ namespace MathSolver.Tests
             return (T)tParent.Controls.Find(sName, true).Single();
         }
 
+        public static ToolStripMenuItem Menu(FrmMathSolver tMain, string sMenu)
+        {
+            return MenuItems(tMain.MainMenuStrip.Items).Single(tItem => tItem.Name == sMenu);
+        }
+
+        static IEnumerable<ToolStripMenuItem> MenuItems(ToolStripItemCollection tItems)
+        {
+            foreach (ToolStripMenuItem tItem in tItems.OfType<ToolStripMenuItem>())
+            {
+                yield return tItem;
+                foreach (ToolStripMenuItem tChild in MenuItems(tItem.DropDownItems))
+                {
+                    yield return tChild;
+                }
+            }
+        }
+
         public static void Click(FrmMathSolver tMain, string sMenu)
         {
-            tMain.MainMenuStrip.Items.Find(sMenu, true).Single().PerformClick();
+            Menu(tMain, sMenu).PerformClick();
             Application.DoEvents();
         }
 
