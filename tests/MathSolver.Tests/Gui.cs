@@ -91,8 +91,18 @@ namespace MathSolver.Tests
             return (FrmChild)tMain.ActiveMdiChild;
         }
 
+        // Answers the file dialog that tStart opens (under Mono a form of CommonDialog) with sFile
+        public static void OnFileDialog(Action tStart, string sFile)
+        {
+            OnDialog<Form>(tStart, tDialog =>
+            {
+                tDialog.Controls.OfType<ComboBox>().Single(tBox => tBox.DropDownStyle == ComboBoxStyle.DropDown).Text = sFile;
+                ((Button)tDialog.AcceptButton).PerformClick();
+            }, tForm => tForm.GetType().DeclaringType == typeof(CommonDialog));
+        }
+
         // Starts a modal dialog with tStart, runs tAction on it once it is shown and closes it
-        public static void OnDialog<T>(Action tStart, Action<T> tAction) where T : Form
+        public static void OnDialog<T>(Action tStart, Action<T> tAction, Func<T, bool> fIsDialog = null) where T : Form
         {
             Exception tError = null;
             bool bShown = false;
@@ -100,7 +110,7 @@ namespace MathSolver.Tests
 
             tTimer.Tick += (sender, e) =>
             {
-                T tDialog = Application.OpenForms.OfType<T>().FirstOrDefault(tForm => tForm.Visible);
+                T tDialog = Application.OpenForms.OfType<T>().FirstOrDefault(tForm => tForm.Visible && (fIsDialog == null || fIsDialog(tForm)));
                 if (tDialog == null)
                 {
                     return;
