@@ -32,6 +32,8 @@ namespace MathSolver.Tests
                 string sIni = File.ReadAllText(Path.Combine(sHome, "MathSolver", ClassOptions.MATHSOLV_FILE));
                 Assert.Contains("DecimalSeparator=,\r\n", sIni);
                 Assert.Contains("AddNumbers=False\r\n", sIni);
+                // No language was chosen, so the next start follows the index's default again
+                Assert.Contains("LanguageName=\r\n", sIni);
             });
         }
 

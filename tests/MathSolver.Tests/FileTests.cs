@@ -43,7 +43,7 @@ namespace MathSolver.Tests
                 Assert.Equal("first.aeq", Gui.Child(tMain).Text);
 
                 Gui.Click(tMain, "MenCloseAll");
-                tMain.FrmMathSolver_DragDrop(tMain, new DragEventArgs(new DataObject(DataFormats.FileDrop, new[] { sFile }), 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy));
+                Gui.Drop(tMain, sFile);
                 Assert.Equal("2*x=4", Equation(tMain).Text);
 
                 // Files named on the command line reach DialogInit through m_saArgs

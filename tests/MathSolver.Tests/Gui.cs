@@ -86,6 +86,12 @@ namespace MathSolver.Tests
             Application.DoEvents();
         }
 
+        // Drops a file on the main window, as the file manager does
+        public static void Drop(FrmMathSolver tMain, string sFile)
+        {
+            tMain.FrmMathSolver_DragDrop(tMain, new DragEventArgs(new DataObject(DataFormats.FileDrop, new[] { sFile }), 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy));
+        }
+
         public static FrmChild Child(FrmMathSolver tMain)
         {
             return (FrmChild)tMain.ActiveMdiChild;

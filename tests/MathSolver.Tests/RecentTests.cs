@@ -19,11 +19,6 @@ namespace MathSolver.Tests
             return sFile;
         }
 
-        static void Drop(FrmMathSolver tMain, string sFile)
-        {
-            tMain.FrmMathSolver_DragDrop(tMain, new DragEventArgs(new DataObject(DataFormats.FileDrop, new[] { sFile }), 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy));
-        }
-
         [Fact]
         public void RecentFilesMoveUpKeepTheirLimitAndComeBackAfterRestart()
         {
@@ -33,7 +28,7 @@ namespace MathSolver.Tests
                 int iCount = ClassOptions.MATHSOLV_MAX_RECENT + 1;
                 for (int i = 0; i < iCount; i++)
                 {
-                    Drop(tMain, NewFile(sHome, i));
+                    Gui.Drop(tMain, NewFile(sHome, i));
                 }
                 Assert.Equal(Enumerable.Range(1, iCount - 1).Reverse().Select(i => Path.Combine(sHome, "file" + i + ".aeq")), Recent(tMain));
                 Assert.Equal("file" + (iCount - 1) + ".aeq", Gui.Menu(tMain, "MenRecent").DropDownItems[0].Text);
@@ -53,7 +48,7 @@ namespace MathSolver.Tests
                 Gui.Click(tMain, "MenClear");
                 Assert.Empty(Recent(tMain));
                 Gui.Click(tMain, "MenDeactivate");
-                Drop(tMain, NewFile(sHome, 0));
+                Gui.Drop(tMain, NewFile(sHome, 0));
                 Assert.Empty(Recent(tMain));
             });
         }

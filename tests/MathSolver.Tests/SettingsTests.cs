@@ -50,6 +50,31 @@ namespace MathSolver.Tests
         }
 
         [Fact]
+        public void FontFallsBackForAnEmptyNameOrAFontThatCannotBeMade()
+        {
+            ClassOptions tOptions = new ClassOptions();
+            Font tFallback = SystemFonts.IconTitleFont;
+
+            Assert.Same(tFallback, tOptions.CreateFont("", 10F, tFallback));
+            Assert.Same(tFallback, tOptions.CreateFont("DejaVu Sans", -1F, tFallback));
+            Assert.Equal(14F, tOptions.CreateFont("DejaVu Sans", 14F, tFallback).Size);
+        }
+
+        [Fact]
+        public void MainWindowPositionIsKeptAcrossRestart()
+        {
+            Gui.Run(sHome =>
+            {
+                FrmMathSolver tMain = Gui.Start();
+                tMain.Bounds = new Rectangle(30, 40, 700, 500);
+                tMain.Close();
+
+                tMain = Gui.Start();
+                Assert.Equal(new Rectangle(30, 40, 700, 500), tMain.Bounds);
+            });
+        }
+
+        [Fact]
         public void LanguageFileIsWalkedByKeyAndReplacedOnLoad()
         {
             string sFile = Path.GetTempFileName();

@@ -78,6 +78,11 @@ namespace MathSolver.Tests
                     // No printer on this machine
                     Assert.False(Gui.Find<Button>(tPreview, "BtnPrint").Enabled);
                     Assert.Equal("No printer available!", Gui.Find<Label>(tPreview, "LblPrinter").Text);
+
+                    // The preview keeps its own colour, the button strip has the button colour
+                    Assert.Equal(Color.DarkGray, Gui.Find<Panel>(tPreview, "PnlPreview").BackColor);
+                    Assert.Equal(SystemColors.Control, Gui.Find<Panel>(tPreview, "PnlButtons").BackColor);
+                    Assert.Equal(Color.White, Gui.Find<Panel>(tPreview, "PnlTop").BackColor);
                 });
             });
         }
