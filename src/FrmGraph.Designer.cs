@@ -513,6 +513,7 @@ namespace MathSolver
 			this.BtnSaveAs.TabIndex				= 4;
 			this.BtnSaveAs.Text					= "Save as";
 			this.BtnSaveAs.UseVisualStyleBackColor = true;
+			this.BtnSaveAs.Click				+= new EventHandler( this.PopSaveAs_Click );
 			// 
 			// SvdImage
 			// 

@@ -1,4 +1,6 @@
 using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Xunit;
@@ -27,7 +29,7 @@ namespace MathSolver.Tests
         }
 
         [Fact]
-        public void GraphComputesTheValuesAndDrawsEditedOnes()
+        public void GraphComputesTheValuesDrawsEditedOnesAndSavesThePicture()
         {
             Gui.Run(sHome =>
             {
@@ -51,6 +53,15 @@ namespace MathSolver.Tests
                     tImage = (Bitmap)Gui.Find<PictureBox>(tGraph, "PctGraph").Image;
                     Assert.True(IsDrawnAt(tImage, 5, 5));
                     Assert.False(IsDrawnAt(tImage, 5, 10));
+
+                    // The Save as button under the picture saves it, as PNG by the extension
+                    string sFile = Path.Combine(sHome, "graph.png");
+                    Gui.OnFileDialog(() => Gui.Find<Button>(tGraph, "BtnSaveAs").PerformClick(), sFile);
+                    using (Bitmap tSaved = new Bitmap(sFile))
+                    {
+                        Assert.Equal(ImageFormat.Png.Guid, tSaved.RawFormat.Guid);
+                        Assert.True(IsDrawnAt(tSaved, 5, 5));
+                    }
                 });
             });
         }
