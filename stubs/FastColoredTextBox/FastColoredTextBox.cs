@@ -199,6 +199,20 @@ namespace FastColoredTextBoxNS
             findForm.Show(FindForm());
         }
 
+        /// <summary>
+        /// Under Mono a RichTextBox that is still its form's active control once a dialog it
+        /// opened has closed does not take the focus back on a click, as a TextBox does, so keys
+        /// and the menu's shortcuts would reach no control.
+        /// </summary>
+        protected override void OnMouseDown(MouseEventArgs e)
+        {
+            if (!Focused)
+            {
+                Focus();
+            }
+            base.OnMouseDown(e);
+        }
+
         protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
         {
             if (keyData == (Keys.Control | Keys.F) || keyData == (Keys.Control | Keys.H))
