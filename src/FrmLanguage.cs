@@ -10,7 +10,7 @@ namespace MathSolver
         ClassOptions m_tOptions   = null;
 
         // Files of the listed languages, in the order of LstLanguages
-        List<string> m_saFiles    = new List<string>();
+        List<string> m_tlFiles    = new List<string>();
 
         // Language file chosen with OK
         public string m_sCurrentLanguageFile = "";
@@ -49,7 +49,7 @@ namespace MathSolver
             while (sName != "" && sFileName != "")
             {
                 LstLanguages.Items.Add(sName);
-                m_saFiles.Add(sFileName);
+                m_tlFiles.Add(sFileName);
                 if (sName == m_tOptions.m_sLanguageName)
                 {
                     LstLanguages.SelectedIndex = LstLanguages.Items.Count - 1;
@@ -64,7 +64,7 @@ namespace MathSolver
         {
             if (LstLanguages.SelectedIndex >= 0)
             {
-                m_sCurrentLanguageFile          = m_tOptions.m_sHomeBase + m_saFiles[LstLanguages.SelectedIndex];
+                m_sCurrentLanguageFile          = m_tOptions.m_sHomeBase + m_tlFiles[LstLanguages.SelectedIndex];
                 m_tOptions.m_sLanguageName      = LstLanguages.SelectedItem.ToString();
                 m_tOptions.m_bNoIniLanguageName = false;
             }
