@@ -69,7 +69,7 @@ namespace MathSolver
             // 
             this.CbbFont.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.CbbFont.Items.AddRange(new object[] { "Built-in font", "System font", "Font and size below" });
-            this.CbbFont.Location = new System.Drawing.Point(190, 12);
+            this.CbbFont.Location = new System.Drawing.Point(250, 12);
             this.CbbFont.Name = "CbbFont";
             this.CbbFont.Size = new System.Drawing.Size(250, 21);
             this.CbbFont.TabIndex = 1;
@@ -84,14 +84,14 @@ namespace MathSolver
             // 
             // CbbFontName
             // 
-            this.CbbFontName.Location = new System.Drawing.Point(190, 40);
+            this.CbbFontName.Location = new System.Drawing.Point(250, 40);
             this.CbbFontName.Name = "CbbFontName";
             this.CbbFontName.Size = new System.Drawing.Size(170, 21);
             this.CbbFontName.TabIndex = 3;
             // 
             // EdtFontSize
             // 
-            this.EdtFontSize.Location = new System.Drawing.Point(370, 40);
+            this.EdtFontSize.Location = new System.Drawing.Point(430, 40);
             this.EdtFontSize.Name = "EdtFontSize";
             this.EdtFontSize.Size = new System.Drawing.Size(70, 21);
             this.EdtFontSize.TabIndex = 4;
@@ -106,14 +106,14 @@ namespace MathSolver
             // 
             // CbbEditorFontName
             // 
-            this.CbbEditorFontName.Location = new System.Drawing.Point(190, 68);
+            this.CbbEditorFontName.Location = new System.Drawing.Point(250, 68);
             this.CbbEditorFontName.Name = "CbbEditorFontName";
             this.CbbEditorFontName.Size = new System.Drawing.Size(170, 21);
             this.CbbEditorFontName.TabIndex = 6;
             // 
             // EdtEditorFontSize
             // 
-            this.EdtEditorFontSize.Location = new System.Drawing.Point(370, 68);
+            this.EdtEditorFontSize.Location = new System.Drawing.Point(430, 68);
             this.EdtEditorFontSize.Name = "EdtEditorFontSize";
             this.EdtEditorFontSize.Size = new System.Drawing.Size(70, 21);
             this.EdtEditorFontSize.TabIndex = 7;
@@ -128,7 +128,7 @@ namespace MathSolver
             // 
             // EdtDecimalSeparator
             // 
-            this.EdtDecimalSeparator.Location = new System.Drawing.Point(190, 96);
+            this.EdtDecimalSeparator.Location = new System.Drawing.Point(250, 96);
             this.EdtDecimalSeparator.Name = "EdtDecimalSeparator";
             this.EdtDecimalSeparator.Size = new System.Drawing.Size(50, 21);
             this.EdtDecimalSeparator.TabIndex = 9;
@@ -143,7 +143,7 @@ namespace MathSolver
             // 
             // EdtEquivalentText
             // 
-            this.EdtEquivalentText.Location = new System.Drawing.Point(190, 124);
+            this.EdtEquivalentText.Location = new System.Drawing.Point(250, 124);
             this.EdtEquivalentText.Name = "EdtEquivalentText";
             this.EdtEquivalentText.Size = new System.Drawing.Size(80, 21);
             this.EdtEquivalentText.TabIndex = 11;
@@ -160,7 +160,7 @@ namespace MathSolver
             // ChkAddSpaces
             // 
             this.ChkAddSpaces.AutoSize = true;
-            this.ChkAddSpaces.Location = new System.Drawing.Point(230, 152);
+            this.ChkAddSpaces.Location = new System.Drawing.Point(250, 152);
             this.ChkAddSpaces.Name = "ChkAddSpaces";
             this.ChkAddSpaces.TabIndex = 13;
             this.ChkAddSpaces.Text = "Spaces around operators";
@@ -178,7 +178,7 @@ namespace MathSolver
             // 
             this.CbbSolveByVariable.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.CbbSolveByVariable.Items.AddRange(new object[] { "a", "b", "c", "d", "e", "f", "g", "h", "i", "j", "k", "l", "m", "n", "o", "p", "q", "r", "s", "t", "u", "v", "w", "x", "y", "z" });
-            this.CbbSolveByVariable.Location = new System.Drawing.Point(190, 180);
+            this.CbbSolveByVariable.Location = new System.Drawing.Point(250, 180);
             this.CbbSolveByVariable.Name = "CbbSolveByVariable";
             this.CbbSolveByVariable.Size = new System.Drawing.Size(50, 21);
             this.CbbSolveByVariable.TabIndex = 15;
@@ -195,7 +195,7 @@ namespace MathSolver
             // ChkEnableHighlighting
             // 
             this.ChkEnableHighlighting.AutoSize = true;
-            this.ChkEnableHighlighting.Location = new System.Drawing.Point(230, 208);
+            this.ChkEnableHighlighting.Location = new System.Drawing.Point(250, 208);
             this.ChkEnableHighlighting.Name = "ChkEnableHighlighting";
             this.ChkEnableHighlighting.TabIndex = 17;
             this.ChkEnableHighlighting.Text = "Highlighting editor";
@@ -221,7 +221,7 @@ namespace MathSolver
             // CbbCharset
             // 
             this.CbbCharset.Items.AddRange(new object[] { "utf-8", "windows-1252", "iso-8859-1", "utf-16" });
-            this.CbbCharset.Location = new System.Drawing.Point(190, 264);
+            this.CbbCharset.Location = new System.Drawing.Point(250, 264);
             this.CbbCharset.Name = "CbbCharset";
             this.CbbCharset.Size = new System.Drawing.Size(150, 21);
             this.CbbCharset.TabIndex = 20;
@@ -236,7 +236,7 @@ namespace MathSolver
             // 
             // EdtCSVSeparator
             // 
-            this.EdtCSVSeparator.Location = new System.Drawing.Point(190, 292);
+            this.EdtCSVSeparator.Location = new System.Drawing.Point(250, 292);
             this.EdtCSVSeparator.Name = "EdtCSVSeparator";
             this.EdtCSVSeparator.Size = new System.Drawing.Size(50, 21);
             this.EdtCSVSeparator.TabIndex = 22;
@@ -248,14 +248,14 @@ namespace MathSolver
             this.PnlButtons.Dock = System.Windows.Forms.DockStyle.Bottom;
             this.PnlButtons.Location = new System.Drawing.Point(0, 328);
             this.PnlButtons.Name = "PnlButtons";
-            this.PnlButtons.Size = new System.Drawing.Size(454, 42);
+            this.PnlButtons.Size = new System.Drawing.Size(514, 42);
             this.PnlButtons.TabIndex = 23;
             // 
             // BtnOK
             // 
             this.BtnOK.Anchor = System.Windows.Forms.AnchorStyles.Top;
             this.BtnOK.DialogResult = System.Windows.Forms.DialogResult.OK;
-            this.BtnOK.Location = new System.Drawing.Point(111, 8);
+            this.BtnOK.Location = new System.Drawing.Point(141, 8);
             this.BtnOK.Name = "BtnOK";
             this.BtnOK.Size = new System.Drawing.Size(110, 26);
             this.BtnOK.TabIndex = 0;
@@ -266,7 +266,7 @@ namespace MathSolver
             // 
             this.BtnCancel.Anchor = System.Windows.Forms.AnchorStyles.Top;
             this.BtnCancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
-            this.BtnCancel.Location = new System.Drawing.Point(233, 8);
+            this.BtnCancel.Location = new System.Drawing.Point(263, 8);
             this.BtnCancel.Name = "BtnCancel";
             this.BtnCancel.Size = new System.Drawing.Size(110, 26);
             this.BtnCancel.TabIndex = 1;
@@ -279,7 +279,7 @@ namespace MathSolver
             this.AutoScaleDimensions = new System.Drawing.SizeF(96F, 96F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Dpi;
             this.CancelButton = this.BtnCancel;
-            this.ClientSize = new System.Drawing.Size(454, 370);
+            this.ClientSize = new System.Drawing.Size(514, 370);
             this.Controls.Add(this.LblFont);
             this.Controls.Add(this.CbbFont);
             this.Controls.Add(this.LblFontName);

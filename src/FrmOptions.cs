@@ -76,7 +76,11 @@ namespace MathSolver
                 m_tOptions.m_fEditorFontSize    = fSize;
             }
 
-            m_tOptions.m_sDecimalSeparator      = EdtDecimalSeparator.Text;
+            // An empty separator keeps the one in force, as a size that does not parse does
+            if (EdtDecimalSeparator.Text != "")
+            {
+                m_tOptions.m_sDecimalSeparator  = EdtDecimalSeparator.Text;
+            }
             m_tOptions.m_sEquivalentText        = EdtEquivalentText.Text;
             m_tOptions.m_bAddNumbers            = ChkAddNumbers.Checked;
             m_tOptions.m_bAddSpaces             = ChkAddSpaces.Checked;
@@ -87,7 +91,10 @@ namespace MathSolver
             m_tOptions.m_bScrollToLast          = ChkScrollToLast.Checked;
 
             m_tOptions.m_sCharset               = CbbCharset.Text;
-            m_tOptions.m_sCSVSeparator          = EdtCSVSeparator.Text;
+            if (EdtCSVSeparator.Text != "")
+            {
+                m_tOptions.m_sCSVSeparator      = EdtCSVSeparator.Text;
+            }
 
             // The program's font as FrmMathSolver.DialogInit applies it: the designer's font, the
             // system font or the named font and size

@@ -28,6 +28,15 @@ namespace MathSolver.Tests
                 Assert.EndsWith("<=> x = 1,5", sResult);
                 Assert.DoesNotContain(") <=>", sResult);
 
+                // An empty decimal separator leaves the previous one in force
+                Gui.OnDialog<FrmOptions>(() => Gui.Click(tMain, "MenOptions"), tDialog =>
+                {
+                    Gui.Find<TextBox>(tDialog, "EdtDecimalSeparator").Text = "";
+                    Gui.Find<Button>(tDialog, "BtnOK").PerformClick();
+                });
+                Gui.Click(tMain, "MenSolve");
+                Assert.EndsWith("<=> x = 1,5", tChild.EdtResultAdvanced.Text.TrimEnd());
+
                 tMain.Close();
                 string sIni = File.ReadAllText(Path.Combine(sHome, "MathSolver", ClassOptions.MATHSOLV_FILE));
                 Assert.Contains("DecimalSeparator=,\r\n", sIni);
