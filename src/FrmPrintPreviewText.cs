@@ -382,6 +382,15 @@ namespace MathSolver
             RectangleF rBoundaries = (RectangleF)e.MarginBounds;
             RectangleF rPrintableArea = e.PageSettings.PrintableArea;
 
+            // Mono leaves PrintableArea empty, and places text in points whatever the page unit (text
+            // in a rectangle shows only in points). There the page bounds, also given in portrait,
+            // stand in, turned from hundredths of an inch into points, and the page unit follows.
+            if (rPrintableArea.IsEmpty)
+            {
+                e.Graphics.PageUnit = GraphicsUnit.Point;
+                rPrintableArea = new RectangleF(0, 0, e.PageBounds.Width * 0.72F, e.PageBounds.Height * 0.72F);
+            }
+
             // With OriginAtMargins the margin bounds are used. Otherwise PrintableArea is used,
             // which is reported in portrait orientation, so its sides are swapped for landscape.
             // Sizes are floored to whole hundredths of an inch.
