@@ -393,7 +393,7 @@ namespace MathSolver
 
             // With OriginAtMargins the margin bounds are used. Otherwise PrintableArea is used,
             // which is reported in portrait orientation, so its sides are swapped for landscape.
-            // Sizes are floored to whole hundredths of an inch.
+            // Sizes are floored to whole hundredths of an inch (points under Mono).
             int iWidth = (int)Math.Floor(PrdPrintDokument.OriginAtMargins ? rBoundaries.Width :
                                             e.PageSettings.Landscape ? rPrintableArea.Height : rPrintableArea.Width);
             int iHeight = (int)Math.Floor(PrdPrintDokument.OriginAtMargins ? rBoundaries.Height :
