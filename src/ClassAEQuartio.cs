@@ -161,7 +161,9 @@ namespace MathSolver
             fValue = fDefault;
             try
             {
-                string[] saParts = GetEquationResultFinal(sEquation).Split(new char[] { '=' });
+                // The equivalence text may hold '=' itself ("<=>"), so it is taken off first.
+                string sFinal = GetEquationResultFinal(sEquation);
+                string[] saParts = (EquivalentText != "" ? sFinal.Replace(EquivalentText, "") : sFinal).Split(new char[] { '=' });
                 if (saParts.Length != 2)
                 {
                     return false;
@@ -1137,7 +1139,7 @@ namespace MathSolver
                         }
                     }
                 }
-                else if (dImag > 0d)
+                else if (dImag != 0d)
                 {
                     if (cpRang.GetChar(iPos - 1) % 8 >= 2 || cpRang.GetChar(iPos + 1) % 8 == 4)
                     {
@@ -1888,9 +1890,10 @@ namespace MathSolver
             {
                 return false;
             }
+            // Below 1e-18 the result is taken as 0, as numbers that small are nowhere kept.
             if (dExponent < Math.Log(0.1) * 18d)
             {
-                dExponent = 0d;
+                dExponent = double.NegativeInfinity;
             }
             // The IsEqual tests set cos or sin to exactly 0 when they are negligible next to the
             // angle. For example, exp(π*i) comes out as -1 with no imaginary part.
@@ -2477,10 +2480,9 @@ namespace MathSolver
                     cpSpei.SetChar('\0');
                     sNumber = cpGlei.GetStringNumber(iPos);
                     cpSpei.SetString(cpGlei.GetString(iPos + sNumber.Length));
-                    double.TryParse(sNumber, NumberStyles.Any, CultureInfo.InvariantCulture, out dReal);
-                    // Numbers must lie between 1e-18 and 1e18 in magnitude, or be exactly 0. An
-                    // empty parse covers a lone '.'.
-                    if (sNumber == "" || -dReal > 1e+18 || dReal > 1e+18 || -dReal < 1e-18 && dReal < 1e-18 && dReal != 0d)
+                    // Numbers must lie between 1e-18 and 1e18 in magnitude, or be exactly 0. A
+                    // failed parse covers a lone '.' and an exponent without digits such as "2e".
+                    if (!double.TryParse(sNumber, NumberStyles.Any, CultureInfo.InvariantCulture, out dReal) || -dReal > 1e+18 || dReal > 1e+18 || -dReal < 1e-18 && dReal < 1e-18 && dReal != 0d)
                     {
                         return GetErrorMessage(11, iPos, null, null);
                     }

@@ -12,6 +12,16 @@ namespace MathSolver.Tests
             Assert.True(new ClassAEQuartio().RunEngineTest());
         }
 
+        [Fact]
+        public void ReadsTheValueOfTheFinalLineBehindTheDefaultEquivalenceText()
+        {
+            float fValue = 0f;
+            ClassAEQuartio tEngine = new ClassAEQuartio { SolveByVariable = 'y' };
+
+            Assert.True(tEngine.GetEquationResultValue("y=2*3", ref fValue, -7f));
+            Assert.Equal(6f, fValue);
+        }
+
         static string Solve(FrmMathSolver tMain, string sEquation, string sLetter)
         {
             FrmChild tChild = Gui.Child(tMain);
@@ -33,6 +43,10 @@ namespace MathSolver.Tests
 
                 saLines = Solve(tMain, "3+c=3*c+x", "c").Split('\n');
                 Assert.Equal("c = -0.5 * (-3 + x)", saLines.Last(sLine => sLine.Trim() != "").Trim().Split(new[] { "<=> " }, 2, System.StringSplitOptions.None)[1]);
+
+                // Values below 1e-18 are 0, and a negative imaginary number keeps its value
+                Assert.EndsWith("x = 0", Solve(tMain, "x=exp(-50)", "x").Trim());
+                Assert.EndsWith("x = -1 * sqr(-1)", Solve(tMain, "x=-sqr(-1)", "x").Trim());
             });
         }
 
