@@ -277,9 +277,9 @@ namespace MathSolver
                 File.WriteAllText(sFileName, this.EdtEquation.Text, Encoding.GetEncoding(m_tOptions.m_sCharset));
                 m_sFileName = sFileName;
                 // Runs after the write and the filename assignment, because the title shows the
-                // filename only if the file exists on disk.
-                this.PerformUpdateTitles();
+                // filename only if the file exists on disk, and after the modified flag is cleared.
                 m_bIsModified = false;
+                this.PerformUpdateTitles();
             }
             catch (Exception)
             {
@@ -472,6 +472,7 @@ namespace MathSolver
             }
             tForm.DialogInit(tList, m_sTitle, "Alternate MathSolver page -");
             tForm.ShowDialog();
+            tForm.Dispose();
         }
 
         // Show graph of current equation
@@ -489,6 +490,7 @@ namespace MathSolver
                 tForm.ShowDialog();
                 m_tOptions.m_tGraphPos.GetFromForm(tForm, tForm.m_bWasMaximized);
             }
+            tForm.Dispose();
         }
 
         // Update title from language file
@@ -613,12 +615,16 @@ namespace MathSolver
         void UpdateCustomStyles()
         {
             // Brush for functions
+            m_tStyles[0].ForeBrush.Dispose();
             m_tStyles[0].ForeBrush = new SolidBrush(m_tOptions.m_tFormColors.GetCustomColor("Highlighting1"));
             // Brush for numbers
+            m_tStyles[1].ForeBrush.Dispose();
             m_tStyles[1].ForeBrush = new SolidBrush(m_tOptions.m_tFormColors.GetCustomColor("Highlighting2"));
             // Brush for unknown x
+            m_tStyles[2].ForeBrush.Dispose();
             m_tStyles[2].ForeBrush = new SolidBrush(m_tOptions.m_tFormColors.GetCustomColor("Highlighting3"));
             // Brush for equal sign
+            m_tStyles[3].ForeBrush.Dispose();
             m_tStyles[3].ForeBrush = new SolidBrush(m_tOptions.m_tFormColors.GetCustomColor("Highlighting4"));
         }
 
@@ -1270,7 +1276,7 @@ namespace MathSolver
             this.EdtResultAdvanced.Zoom = 100;
             this.EdtResultAdvanced.TextChangedDelayed += new EventHandler<TextChangedEventArgs>(this.EdtResultAdvanced_TextChangedDelayed);
             this.EdtResultAdvanced.DragEnter += new DragEventHandler(this.FrmChild_DragEnter);
-            this.EdtResultAdvanced.DragOver += new DragEventHandler(this.FrmChild_DragDrop);
+            this.EdtResultAdvanced.DragDrop += new DragEventHandler(this.FrmChild_DragDrop);
             this.EdtResultAdvanced.MouseWheel += new MouseEventHandler(this.EdtResultAdvanced_Scroll);
             //
             // FrmChild

@@ -189,8 +189,9 @@ namespace MathSolver
                     for (int iArgs = 1; iArgs < m_tOptions.m_saArgs.Length; iArgs++) {
                         sFile = m_tOptions.m_saArgs[iArgs];
                         if (File.Exists(sFile) && Path.GetExtension(sFile).ToLower() == ClassOptions.MATHSOLV_EXTENSION) {
-                            bOk = true;
-                            CreateMDIChild(sFile);
+                            if (CreateMDIChild(sFile) != null) {
+                                bOk = true;
+                            }
                         }
                     }
                 }
@@ -622,6 +623,7 @@ namespace MathSolver
 
 			FrmProperties tDlg = new FrmProperties(Font, m_tLanguage, m_tOptions, tChild.m_sFileName);
 			tDlg.ShowDialog();
+			tDlg.Dispose();
 		}
 
 		//************************************************************
@@ -663,6 +665,7 @@ namespace MathSolver
 
 				ApplySettings(true);														// apply windows settings
 			}
+			tDlg.Dispose();
 		}
 
 		//************************************************************
@@ -677,6 +680,7 @@ namespace MathSolver
 				SetLanguage(m_tOptions.m_sLanguageFile);
 				ApplySettings(true);
 			}
+			tDlg.Dispose();
 		}
 
 		//************************************************************
@@ -785,6 +789,7 @@ namespace MathSolver
 		{
 			FrmHelp tDlg = new FrmHelp(Font, m_tLanguage, m_tOptions);
 			tDlg.ShowDialog();
+			tDlg.Dispose();
 		}
 
 		//************************************************************
@@ -820,6 +825,7 @@ namespace MathSolver
 		{
 			FrmInfo tDlg = new FrmInfo(Font, m_tLanguage, m_tOptions);
 			tDlg.ShowDialog();
+			tDlg.Dispose();
 		}
 
 		//************************************************************
@@ -1017,8 +1023,8 @@ namespace MathSolver
 				if (sFileName != "" && File.Exists(sFileName)) {
 
 					// If another window already has this file, that window is shown. The window
-					// prepared here is then closed with its modified flag cleared, and null is
-					// returned.
+					// prepared here is then closed with its modified flag cleared, unless it is
+					// that window itself, and null is returned.
 					tActiveChild = FindMDIChild(sFileName,true);
 					if (tActiveChild == null) {
 						tChild.WindowState = FormWindowState.Maximized;
@@ -1031,8 +1037,10 @@ namespace MathSolver
 						}
 					}
 					else {
-						tChild.m_bIsModified = false;
-						tChild.Close();
+						if (tChild != tActiveChild) {
+							tChild.m_bIsModified = false;
+							tChild.Close();
+						}
 						ShowMDIChild(tActiveChild);
 						return null;
 					}

@@ -105,6 +105,8 @@ namespace FastColoredTextBoxNS
         public FastColoredTextBox()
         {
             delayedTextChangedTimer.Tick += DelayedTextChangedTimer_Tick;
+            // Takes drops by default: FrmChild hands files dropped on the editor to the main window.
+            AllowDrop = true;
         }
 
         public event EventHandler<TextChangedEventArgs> TextChangedDelayed;

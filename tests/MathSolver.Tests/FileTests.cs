@@ -46,6 +46,16 @@ namespace MathSolver.Tests
                 Gui.Drop(tMain, sFile);
                 Assert.Equal("2*x=4", Equation(tMain).Text);
 
+                // A file dropped on the result editor opens as on the main window; with one window
+                // only, opening it again keeps the window that shows it
+                Gui.Click(tMain, "MenNew");
+                typeof(Control).GetMethod("OnDragDrop", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Gui.Child(tMain).EdtResultAdvanced, new object[] { new DragEventArgs(new DataObject(DataFormats.FileDrop, new[] { sFile }), 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy) });
+                Assert.Equal(2, tMain.MdiChildren.Length);
+                tMain.m_tOptions.m_bAllowMultipleWindows = false;
+                Gui.Drop(tMain, sFile);
+                Assert.Equal(2, tMain.MdiChildren.Length);
+                Assert.Equal("first.aeq", Gui.Child(tMain).Text);
+
                 // Files named on the command line reach DialogInit through m_saArgs
                 Gui.Click(tMain, "MenCloseAll");
                 tMain.m_tOptions.m_saArgs = new[] { "MathSolver.exe", sFile, Path.Combine(sHome, "missing.aeq") };
