@@ -319,15 +319,16 @@ namespace MathSolver
 		{			
 			Size tGraphSize = GetGraphBitmapSize();
 			
-			Bitmap	tGraph		= new Bitmap( tGraphSize.Width, tGraphSize.Height );
-			Graphics tGraphics	= Graphics.FromImage( tGraph );
-			
 			// Nothing is drawn until Draw or Update graph has been used. Resizes before that leave
-			// the picture as it is.
-			if ( m_bNotInitiated )
+			// the picture as it is, and so do resizes while the worker still fills the points:
+			// the drawing that started it follows once it ends.
+			if ( m_bNotInitiated || !bRecalculate && m_tThread != null && m_tThread.IsAlive )
 			{
 				return ;
 			}
+			
+			Bitmap	tGraph		= new Bitmap( tGraphSize.Width, tGraphSize.Height );
+			Graphics tGraphics	= Graphics.FromImage( tGraph );
 			
 			tGraphics.Clear( m_tOptions.m_tFormColors.GetColor( ClassFormColors.ColorType.Edit ) );
 			
@@ -335,6 +336,8 @@ namespace MathSolver
 			// Grid and axis are drawn again on top.
 			if ( bOverdraw && PctGraph.Image != null )
 			{
+				tGraphics.Dispose();
+				tGraph.Dispose();
 				tGraph = new Bitmap( PctGraph.Image );
 				
 				tGraphics = Graphics.FromImage( tGraph );
@@ -351,8 +354,14 @@ namespace MathSolver
 			DrawGrid( ref tGraphics );
 			DrawAxis( ref tGraphics );
 			DrawGraph( ref tGraphics );
+			tGraphics.Dispose();
 			
-			PctGraph.Image = tGraph;
+			Image tOldGraph	= PctGraph.Image;
+			PctGraph.Image	= tGraph;
+			if ( tOldGraph != null )
+			{
+				tOldGraph.Dispose();
+			}
 		}
 		
 		private void PerformStopThread()
@@ -403,9 +412,9 @@ namespace MathSolver
 				GetRanges( ref m_tRangeMin, ref m_tRangeMax );
 				Single.TryParse( m_tAEQ.ReplaceDecimalSeparatorToInternal( CbbCounterRangeStep.Text ), NumberStyles.Any, CultureInfo.InvariantCulture, out m_fStep );
 				
-				// A zero or unparsable step would never advance the loop, so it falls back to the
-				// default of 0.5.
-				if ( m_fStep == 0.0f )
+				// A zero, negative or unparsable step would never reach the range end, so it falls
+				// back to the default of 0.5.
+				if ( m_fStep <= 0.0f )
 				{
 					m_fStep = FRMGRAPH_STEP_DEF;
 				}
@@ -624,13 +633,14 @@ namespace MathSolver
 			PointF tPoint = new PointF();
 			
 			Size tGraphSize	= GetGraphBitmapSize();
-			Pen	tGraphPen	= new Pen( m_tOptions.m_tFormColors.GetColor( ClassFormColors.ColorType.EditFont ), m_tOptions.CalcDPIValue( FRMGRAPH_PEN_WIDTH ) );
-			Brush tGraphFont	= new SolidBrush( m_tOptions.m_tFormColors.GetColor( ClassFormColors.ColorType.EditFont ) );
 			
 			if ( m_tlGraphPoints == null || m_tlGraphPoints.Count <= 0 || !ChkAxis.Checked )
 			{
 				return;
 			}
+			
+			Pen	tGraphPen	= new Pen( m_tOptions.m_tFormColors.GetColor( ClassFormColors.ColorType.EditFont ), m_tOptions.CalcDPIValue( FRMGRAPH_PEN_WIDTH ) );
+			Brush tGraphFont	= new SolidBrush( m_tOptions.m_tFormColors.GetColor( ClassFormColors.ColorType.EditFont ) );
 			
 			if ( m_tGraphZeroPoint.X >= 0 && m_tGraphZeroPoint.X <= tGraphSize.Width )
 			{
@@ -665,6 +675,8 @@ namespace MathSolver
 			}
 			
 			tGraphics.DrawString( CbbCounterVariable.Text, m_tOptions.m_tEditorFont, tGraphFont, tPoint );
+			tGraphPen.Dispose();
+			tGraphFont.Dispose();
 		}
 		
 		private void DrawGrid( ref Graphics tGraphics )
@@ -682,6 +694,7 @@ namespace MathSolver
 			
 			if ( m_tlGraphPoints == null || m_tlGraphPoints.Count <= 0 || !ChkGrid.Checked )
 			{
+				tGraphPen.Dispose();
 				return ;
 			}
 			
@@ -711,6 +724,7 @@ namespace MathSolver
 			{				
 				tGraphics.DrawLine( tGraphPen, new Point( 0, ( int )y ), new Point( tGraphSize.Width, ( int )y ) );
 			}
+			tGraphPen.Dispose();
 		}
 		
 		private void DrawGraph( ref Graphics tGraphics )
@@ -725,6 +739,8 @@ namespace MathSolver
 			if ( m_tlGraphPoints == null || m_tlGraphPoints.Count <= 0 )
 			{
 				tGraphics.DrawString( m_sMNoResult, m_tOptions.m_tEditorFont, tGraphFont, new PointF( ( float )m_tOptions.CalcDPIValue( FRMGRAPH_SIDESPACE ), ( float )( tGraphSize.Height/2 ) ) );
+				tGraphFont.Dispose();
+				tGraphPen.Dispose();
 				return ;
 			}
 			
@@ -742,6 +758,8 @@ namespace MathSolver
 					tGraphics.DrawLine( tGraphPen, m_tlGraphPoints[ x ].ToPointF(), new PointF( m_tlGraphPoints[ x ].X + 1, m_tlGraphPoints[ x ].Y + 1 ) );
 				}
 			}
+			tGraphFont.Dispose();
+			tGraphPen.Dispose();
 		}
 		
 		private Size GetGraphBitmapSize()
@@ -757,7 +775,7 @@ namespace MathSolver
 			// used. Text that fails to parse counts as 0.
 			if ( CbbCounterRangeBegin.Text == "" )
 			{
-				CbbCounterRangeBegin.Text = Convert.ToString( FRMGRAPH_STEP_DEF*-1 );
+				CbbCounterRangeBegin.Text = Convert.ToString( FRMGRAPH_RANGE_DEF*-1 );
 			}
 			
 			string	sValueX	= CbbCounterRangeBegin.Text;
@@ -767,7 +785,7 @@ namespace MathSolver
 			
 			if ( CbbValueRangeBegin.Text == "" )
 			{
-				CbbValueRangeBegin.Text = Convert.ToString( FRMGRAPH_STEP_DEF*-1 );
+				CbbValueRangeBegin.Text = Convert.ToString( FRMGRAPH_RANGE_DEF*-1 );
 			}
 			
 			string	sValueY	= CbbValueRangeBegin.Text;
@@ -782,7 +800,7 @@ namespace MathSolver
 			
 			if ( CbbCounterRangeEnd.Text == "" )
 			{
-				CbbCounterRangeEnd.Text = Convert.ToString( FRMGRAPH_STEP_DEF );
+				CbbCounterRangeEnd.Text = Convert.ToString( FRMGRAPH_RANGE_DEF );
 			}
 			
 			sValueX = CbbCounterRangeEnd.Text;
@@ -792,7 +810,7 @@ namespace MathSolver
 			
 			if ( CbbValueRangeEnd.Text == "" )
 			{
-				CbbValueRangeEnd.Text = Convert.ToString( FRMGRAPH_STEP_DEF );
+				CbbValueRangeEnd.Text = Convert.ToString( FRMGRAPH_RANGE_DEF );
 			}
 			
 			sValueY = CbbValueRangeEnd.Text;

@@ -48,6 +48,11 @@ namespace MathSolver.Tests
                     Bitmap tImage = (Bitmap)Gui.Find<PictureBox>(tGraph, "PctGraph").Image;
                     Assert.True(IsDrawnAt(tImage, 5, 10));
 
+                    // A negative step, which never reaches the range end, draws with the default
+                    Gui.Find<ComboBox>(tGraph, "CbbCounterRangeStep").Text = "-1";
+                    Gui.Find<Button>(tGraph, "BtnDraw").PerformClick();
+                    Assert.Equal(81, tValues.Lines.Count(sLine => sLine != ""));
+
                     tValues.Text = "0;0\r\n10;10\r\n";
                     tValues.ContextMenuStrip.Items.Find("PopValuesUpdateGraph", false).Single().PerformClick();
                     tImage = (Bitmap)Gui.Find<PictureBox>(tGraph, "PctGraph").Image;
