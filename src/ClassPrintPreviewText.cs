@@ -193,6 +193,7 @@ namespace MathSolver
 			if (m_bAddPageNumbers)
 			{
 				fFontSize = m_iGraphicHeight * CPPRV_HEADERPAGES_FONT_PERC;
+				tTmpFont.Dispose();
 				tTmpFont = new Font(m_tFont.Name, fFontSize, m_tFont.Style, GraphicsUnit.Pixel);
 
 				// Shown as "(2 / 5)" at the right margin.
@@ -203,6 +204,9 @@ namespace MathSolver
 				m_tGraphic.DrawString(sText, tTmpFont, tBrush, (float)(m_iGraphicWidth - iMargin - (iTextWitdh)),
 									(float)((m_iGraphicHeight / HF_DIVISION_HEIGHT) - (2 * (m_iGraphicHeight / 45))));
 			}
+			tTmpFont.Dispose();
+			tBrush.Dispose();
+			tPen.Dispose();
 		}
 
 		// Main function where we draw the content rows of one page in a single column
@@ -248,7 +252,8 @@ namespace MathSolver
 
 			j = iStartRow;
 
-			for (i = 0; i < CPPRV_LINECOUNT; i++)
+			// An empty list leaves the content box empty.
+			for (i = 0; i < CPPRV_LINECOUNT && j < m_saLines.Count; i++)
 			{
 				// Position of the text in the row
 				iCxPos = iMargin;
@@ -266,7 +271,9 @@ namespace MathSolver
 				if (m_saLines[j].Value != Color.Transparent)
 				{
 					Rectangle r2 = new Rectangle(iCxPos, iCyPos, iFactor, iHeight);
-					m_tGraphic.FillRectangle(new SolidBrush(m_saLines[j].Value), r2);
+					Brush tRowBrush = new SolidBrush(m_saLines[j].Value);
+					m_tGraphic.FillRectangle(tRowBrush, r2);
+					tRowBrush.Dispose();
 				}
 
 				// The text box is 1.3 times the font size high. Longer text ends with an ellipsis
@@ -315,7 +322,7 @@ namespace MathSolver
 			}
 
 			/// Draw horizontal border lines
-			for (k = 0; k <= CPPRV_LINECOUNT + 1; k++)
+			for (k = 0; k <= CPPRV_LINECOUNT; k++)
 			{
 				iCxPos = iMargin;
 
@@ -344,8 +351,12 @@ namespace MathSolver
 				tBoxRectangle = new Rectangle(iMargin - 1, (m_iGraphicHeight / HF_DIVISION_HEIGHT) + iMargin + ((i + 1) * (iHeight)) + 1, m_iGraphicWidth - (2 * iMargin) + 2, iHeight * (CPPRV_LINECOUNT - i) + 1);
 				// The box starts 1 px under the closing line, so that line stays visible. It
 				// widens by 1 px on each side to cover the vertical borders below it.
-				m_tGraphic.FillRectangle(new SolidBrush(Color.White), tBoxRectangle);
+				m_tGraphic.FillRectangle(Brushes.White, tBoxRectangle);
 			}
+			tFormat.Dispose();
+			tTmpFont.Dispose();
+			tBrush.Dispose();
+			tPen.Dispose();
 
 
 			// Return the j file for the next iteration

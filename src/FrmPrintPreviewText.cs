@@ -177,11 +177,12 @@ namespace MathSolver
             try
             {
                 m_bLandscape = PrdPrint.PrinterSettings.DefaultPageSettings.Landscape;
-                // PaperSize is in hundredths of an inch. In portrait, A4 (827 x 1169) gives a
-                // factor of about 0.707.
+                // PaperSize is in hundredths of an inch and given in portrait, so A4 (827 x 1169)
+                // gives a factor of about 0.707 in both orientations: the landscape preview takes
+                // its height as the width times the factor.
                 if (m_bLandscape)
-                    m_dFactor = (double)PrdPrint.PrinterSettings.DefaultPageSettings.PaperSize.Height / 
-                        (double)PrdPrint.PrinterSettings.DefaultPageSettings.PaperSize.Width;
+                    m_dFactor = (double)PrdPrint.PrinterSettings.DefaultPageSettings.PaperSize.Width / 
+                        (double)PrdPrint.PrinterSettings.DefaultPageSettings.PaperSize.Height;
                 else
                     m_dFactor = (double)PrdPrint.PrinterSettings.DefaultPageSettings.PaperSize.Width /
                         (double)PrdPrint.PrinterSettings.DefaultPageSettings.PaperSize.Height;
@@ -466,8 +467,10 @@ namespace MathSolver
                 Bitmap bBitmap = new Bitmap(PctPreview.Width, PctPreview.Height);
                 Graphics grGraphics = Graphics.FromImage(bBitmap);
 
-                grGraphics.FillRectangle(new SolidBrush(Color.White), 0, 0, PctPreview.Width, PctPreview.Height);
+                grGraphics.FillRectangle(Brushes.White, 0, 0, PctPreview.Width, PctPreview.Height);
+                Image tOldImage = PctPreview.Image;
                 PctPreview.Image = bBitmap;
+                if (tOldImage != null) tOldImage.Dispose();
 
                 ClassPrintPreviewText tPrintPreview = new ClassPrintPreviewText(this.Font, m_tContentFont, ref grGraphics, PctPreview.Width, PctPreview.Height);
 
@@ -479,6 +482,7 @@ namespace MathSolver
                 m_iMaxPages = tPrintPreview.GetPageCount();
                 tPrintPreview.DrawHeader();
                 tPrintPreview.DrawContent(m_iStartRow);
+                grGraphics.Dispose();
                 // The panel is refreshed so the new image shows.
                 PnlPreview.Refresh();
             }

@@ -100,6 +100,14 @@ namespace MathSolver.Tests
                     Assert.Equal(SystemColors.Control, Gui.Find<Panel>(tPreview, "PnlButtons").BackColor);
                     Assert.Equal(Color.White, Gui.Find<Panel>(tPreview, "PnlTop").BackColor);
                 });
+
+                // An empty result shows the bordered content box with nothing in it
+                Gui.Child(tMain).EdtResultAdvanced.Text = "";
+                Gui.OnDialog<FrmPrintPreviewText>(() => Gui.Click(tMain, "MenPrint"), tPreview =>
+                {
+                    Bitmap tPage = (Bitmap)Gui.Find<PictureBox>(tPreview, "PctPreview").Image;
+                    Assert.Contains(Enumerable.Range(0, tPage.Width / 10), x => tPage.GetPixel(x, tPage.Height / 2).R < 100);
+                });
             });
         }
 
