@@ -180,12 +180,8 @@ namespace MathSolver
                 // PaperSize is in hundredths of an inch and given in portrait, so A4 (827 x 1169)
                 // gives a factor of about 0.707 in both orientations: the landscape preview takes
                 // its height as the width times the factor.
-                if (m_bLandscape)
-                    m_dFactor = (double)PrdPrint.PrinterSettings.DefaultPageSettings.PaperSize.Width / 
-                        (double)PrdPrint.PrinterSettings.DefaultPageSettings.PaperSize.Height;
-                else
-                    m_dFactor = (double)PrdPrint.PrinterSettings.DefaultPageSettings.PaperSize.Width /
-                        (double)PrdPrint.PrinterSettings.DefaultPageSettings.PaperSize.Height;
+                m_dFactor = (double)PrdPrint.PrinterSettings.DefaultPageSettings.PaperSize.Width /
+                    (double)PrdPrint.PrinterSettings.DefaultPageSettings.PaperSize.Height;
                 LblPrinter.Text = PrdPrint.PrinterSettings.PrinterName;
             }
             catch (Exception)
