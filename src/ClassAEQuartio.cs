@@ -3294,7 +3294,7 @@ namespace MathSolver
             /// Shares the source array, so writes through either pointer affect both. Position
             /// starts at 0.
             /// </summary>
-            public CharPointer(ClassAEQuartio.CharPointer tSource)
+            public CharPointer(CharPointer tSource)
             {
                 Array = tSource.Array;
                 Position = 0;
@@ -3319,7 +3319,7 @@ namespace MathSolver
             /// <summary>
             /// Copies the array, unlike the other copy constructor.
             /// </summary>
-            public CharPointer(ref ClassAEQuartio.CharPointer tCharPointer, int iIncrement)
+            public CharPointer(ref CharPointer tCharPointer, int iIncrement)
             {
                 char[] acCopy = (char[])tCharPointer.Array.Clone();
                 InitData(ref acCopy, tCharPointer.Position + iIncrement);
