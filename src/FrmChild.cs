@@ -102,7 +102,7 @@ namespace MathSolver
             this.CbbSolveBy.SelectedIndex = chSelected;    // a=0, b=1, ...
         }
 
-        // Initialize custom syntax higlighting styles
+        // Initialize custom syntax highlighting styles
         void InitCustomStyles()
         {
             // Brush for functions
@@ -324,8 +324,8 @@ namespace MathSolver
                 case ActionType.CopyResult:          this.PerformCopy(false, true);  break;
                 case ActionType.Print:               this.PerformPrint(); break;
                 case ActionType.ShowGraph:           this.PerformShowGraph(); break;
-                case ActionType.EnableHighlighting:  this.SetHighlightingEdtior(true);  break;
-                case ActionType.DisableHighlighting: this.SetHighlightingEdtior(false); break;
+                case ActionType.EnableHighlighting:  this.SetHighlightingEditor(true);  break;
+                case ActionType.DisableHighlighting: this.SetHighlightingEditor(false); break;
                 case ActionType.UpdateTitles:        this.PerformUpdateTitles(); break;
                 // UpdateSettings and SetLanguage differ only in reloading the localised strings.
                 case ActionType.UpdateSettings:      this.PerformUpdateSettings(false); break;
@@ -548,7 +548,7 @@ namespace MathSolver
             EdtResultAdvanced.Font = m_tOptions.m_tEditorFont;
             EdtResultAdvanced.ForeColor = m_tOptions.m_tFormColors.GetColor(ClassFormColors.ColorType.EditFont);
             EdtResultAdvanced.BackColor = m_tOptions.m_tFormColors.GetColor(ClassFormColors.ColorType.Edit);
-            EdtResultAdvanced.CurrentLineColor = m_tOptions.m_tFormColors.GetCustomColor("Highlighting5"); ;
+            EdtResultAdvanced.CurrentLineColor = m_tOptions.m_tFormColors.GetCustomColor("Highlighting5");
             m_tOptions.m_tFormColors.AssignColorsToForm(this);
 
             this.UpdateCustomStyles();
@@ -561,7 +561,7 @@ namespace MathSolver
             // unchanged setting does not move the text.
             if (m_bIsHighlightingEditor != m_tOptions.m_bEnableHighlighting)
             {
-                this.SetHighlightingEdtior(m_tOptions.m_bEnableHighlighting);
+                this.SetHighlightingEditor(m_tOptions.m_bEnableHighlighting);
             }
             if (this.IsHighlightingEditor())
             {
@@ -581,7 +581,7 @@ namespace MathSolver
             return m_bIsHighlightingEditor;
         }
 
-        void SetHighlightingEdtior(bool bIsHighlightingEditor)
+        void SetHighlightingEditor(bool bIsHighlightingEditor)
         {
             // Switching editors is not an edit by the user, so the modified flag is put back to
             // its earlier value.
