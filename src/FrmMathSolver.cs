@@ -290,7 +290,6 @@ namespace MathSolver
 			for (int i=0; i<sArray.Length; i++)
             {
                 string sFile = sArray[i];
-                string sExt = Path.GetExtension(sFile);
 
                 // Every existing file is opened, whatever its extension.
                 if (File.Exists(sFile))
@@ -727,7 +726,7 @@ namespace MathSolver
 
 			if (tActiveChild != null && MdiChildren.Length > 1) {
 				for (int i = 0; i < MdiChildren.Length; i++) {
-					if ((FrmChild)MdiChildren[i] == tActiveChild) {
+					if (MdiChildren[i] == tActiveChild) {
 						iIndex = i;
 						break;
 					}
@@ -755,7 +754,7 @@ namespace MathSolver
 
 			if (tActiveChild != null && MdiChildren.Length > 1) {
 				for (int i = 0; i < MdiChildren.Length; i++) {				
-					if ((FrmChild)MdiChildren[i] == tActiveChild) {
+					if (MdiChildren[i] == tActiveChild) {
 						iIndex = i;
 						break;
 					}
