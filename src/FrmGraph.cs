@@ -138,7 +138,7 @@ namespace MathSolver
 			
 			// The combo boxes list "a" to "z" in order, so the index is the letter's offset from
 			// 'a'. Anything outside that range throws when it is assigned.
-			int iIndex	= Convert.ToInt32(cSolveByVariable) - 'a';
+			int iIndex	= cSolveByVariable - 'a';
 			
 			CbbSolveByVariable.SelectedIndex = iIndex;
 		}
@@ -386,7 +386,7 @@ namespace MathSolver
 			{
 				// An empty selection throws here and is caught below. The progress bar is hidden
 				// again either way.
-				m_tAEQ.SolveByVariable	= (char)CbbSolveByVariable.Text[ 0 ];
+				m_tAEQ.SolveByVariable	= CbbSolveByVariable.Text[ 0 ];
 				
 				if ( EdtEquation.Text == "" )
 				{
@@ -400,11 +400,11 @@ namespace MathSolver
 				
 				// Every letter except the solve-by and counter variables is replaced by the "other
 				// variables" value before the worker starts.
-				for ( char iCounter = 'a'; iCounter <= 'z'; iCounter++ )
+				for ( char cVariable = 'a'; cVariable <= 'z'; cVariable++ )
 				{
-					if ( iCounter != CbbSolveByVariable.Text[ 0 ] && iCounter != CbbCounterVariable.Text[ 0 ] )
+					if ( cVariable != CbbSolveByVariable.Text[ 0 ] && cVariable != CbbCounterVariable.Text[ 0 ] )
 					{
-						m_sEquationToProcess = m_tAEQ.ReplaceVariable( m_sEquationToProcess, iCounter, CbbOtherVariables.Text );
+						m_sEquationToProcess = m_tAEQ.ReplaceVariable( m_sEquationToProcess, cVariable, CbbOtherVariables.Text );
 					}
 				}
                 EdtEquationFinal.Text += m_sEquationToProcess + ClassOptions.MATHSOLV_LINEFEED;
@@ -571,10 +571,10 @@ namespace MathSolver
 			
 			// This is pixels per unit. A 300 px wide bitmap over -20..20 gives 300/40 = 7.5, so X
 			// 0 lands at 150 and X 4 lands at (4+20)*7.5 = 180.
-			float fGraphScaleX	= ( float )tBitmapSize.Width;
+			float fGraphScaleX	= tBitmapSize.Width;
 			fGraphScaleX		/= ( tRangeMax.X - tRangeMin.X );
 			
-			float fGraphScaleY	= ( float )tBitmapSize.Height;
+			float fGraphScaleY	= tBitmapSize.Height;
 			fGraphScaleY		/= ( tRangeMax.Y - tRangeMin.Y );
 			
 			// Bitmap Y grows downward, so Y values are measured up from the bottom edge.
@@ -647,14 +647,14 @@ namespace MathSolver
 				tGraphics.DrawLine( tGraphPen, new Point( m_tGraphZeroPoint.X, 0 ), new Point( m_tGraphZeroPoint.X, tGraphSize.Height ) );
 			}
 			
-			tPoint.Y = ( float )m_tOptions.CalcDPIValue( FRMGRAPH_SIDESPACE );
-			tPoint.X = ( float )( m_tGraphZeroPoint.X + m_tOptions.CalcDPIValue( FRMGRAPH_SIDESPACE ) );
+			tPoint.Y = m_tOptions.CalcDPIValue( FRMGRAPH_SIDESPACE );
+			tPoint.X = m_tGraphZeroPoint.X + m_tOptions.CalcDPIValue( FRMGRAPH_SIDESPACE );
 			
 			// The label sits right of the vertical axis. When that would leave the bitmap, it
 			// moves to 50 scaled pixels from the right edge.
 			if ( tPoint.X > tGraphSize.Width - m_tOptions.CalcDPIValue( 50 ) || tPoint.X < m_tOptions.CalcDPIValue( FRMGRAPH_SIDESPACE ) )
 			{
-				tPoint.X = ( float )( tGraphSize.Width - m_tOptions.CalcDPIValue( 50 ) );
+				tPoint.X = tGraphSize.Width - m_tOptions.CalcDPIValue( 50 );
 			}
 			
 			// The vertical axis carries the solve-by variable and the horizontal axis the counter
@@ -666,12 +666,12 @@ namespace MathSolver
 				tGraphics.DrawLine( tGraphPen, new Point( 0, m_tGraphZeroPoint.Y ), new Point( tGraphSize.Width, m_tGraphZeroPoint.Y ) );
 			}
 			
-			tPoint.X = ( float )m_tOptions.CalcDPIValue( FRMGRAPH_SIDESPACE );
-			tPoint.Y = ( float )( m_tGraphZeroPoint.Y + m_tOptions.CalcDPIValue( FRMGRAPH_SIDESPACE ) );
+			tPoint.X = m_tOptions.CalcDPIValue( FRMGRAPH_SIDESPACE );
+			tPoint.Y = m_tGraphZeroPoint.Y + m_tOptions.CalcDPIValue( FRMGRAPH_SIDESPACE );
 			
 			if ( tPoint.Y > tGraphSize.Height - m_tOptions.CalcDPIValue( 50 ) || tPoint.Y < m_tOptions.CalcDPIValue( FRMGRAPH_SIDESPACE ) )
 			{
-				tPoint.Y = ( float )( tGraphSize.Height - m_tOptions.CalcDPIValue( 50 ) );
+				tPoint.Y = tGraphSize.Height - m_tOptions.CalcDPIValue( 50 );
 			}
 			
 			tGraphics.DrawString( CbbCounterVariable.Text, m_tOptions.m_tEditorFont, tGraphFont, tPoint );
@@ -702,8 +702,8 @@ namespace MathSolver
 			
 			// After the shift tRangeMax holds the range's span, so this is pixels per unit. Grid
 			// lines are stepped out from the zero point in both directions, one per unit.
-			fStepX	= ( float )tGraphSize.Width/tRangeMax.X;
-			fStepY	= ( float )tGraphSize.Height/tRangeMax.Y;
+			fStepX	= tGraphSize.Width/tRangeMax.X;
+			fStepY	= tGraphSize.Height/tRangeMax.Y;
 			
 			for ( float x = m_tGraphZeroPoint.X; x < tGraphSize.Width + fStepX; x += fStepX )
 			{				
@@ -738,7 +738,7 @@ namespace MathSolver
 			
 			if ( m_tlGraphPoints == null || m_tlGraphPoints.Count <= 0 )
 			{
-				tGraphics.DrawString( m_sMNoResult, m_tOptions.m_tEditorFont, tGraphFont, new PointF( ( float )m_tOptions.CalcDPIValue( FRMGRAPH_SIDESPACE ), ( float )( tGraphSize.Height/2 ) ) );
+				tGraphics.DrawString( m_sMNoResult, m_tOptions.m_tEditorFont, tGraphFont, new PointF( m_tOptions.CalcDPIValue( FRMGRAPH_SIDESPACE ), tGraphSize.Height/2 ) );
 				tGraphFont.Dispose();
 				tGraphPen.Dispose();
 				return ;
