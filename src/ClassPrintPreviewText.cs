@@ -19,7 +19,7 @@ namespace MathSolver
 		private int m_iGraphicWidth, m_iGraphicHeight;
 
 		// Header members
-		public static string CPPRV_TITLE_DEF = (System.DateTime.Now).ToString("yyyy-MM-dd HH:mm:ss");
+		public static string CPPRV_TITLE_DEF = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
 		private string m_sTitle;
 		public static bool CPPRV_ADDPAGENUMBERS_DEF = false;
 		private bool m_bAddPageNumbers;
@@ -31,9 +31,9 @@ namespace MathSolver
 		public static Double CPPRPV_FACTOR_DEF = 0.707442;
 
 		// Font and DPI
-		public static float CPPRV_HEADER_FONT_PERC = (float)0.0170;
-		public static float CPPRV_HEADERPAGES_FONT_PERC = (float)0.0156;
-		public static float CPPRV_CONTENT_FONT_PERC = (float)0.0111;
+		public static float CPPRV_HEADER_FONT_PERC = 0.0170f;
+		public static float CPPRV_HEADERPAGES_FONT_PERC = 0.0156f;
+		public static float CPPRV_CONTENT_FONT_PERC = 0.0111f;
 		public static int CPPRV_DEF_DPI = 96;
 		private Font m_tFont;
 		private Font m_tContentFont;
@@ -154,7 +154,7 @@ namespace MathSolver
 		// Draw the header of the page
 		public void DrawHeader()
 		{
-			int iTextWitdh;
+			int iTextWidth;
 			int HF_DIVISION_HEIGHT = 17;
 			// With 40 rows this divides by 20, so an 800 px width gives a 40 px margin.
 			// CPPRV_LINECOUNT must stay above 20 or this divides by zero.
@@ -177,11 +177,11 @@ namespace MathSolver
 
 			sText = m_sTitle;
 			tTextSize = m_tGraphic.MeasureString(sText, tTmpFont);
-			iTextWitdh = (int)tTextSize.Width;
+			iTextWidth = (int)tTextSize.Width;
 
 			// Centres the title and ends it one font height above the header band, which sits at a
 			// seventeenth of the height.
-			m_tGraphic.DrawString(sText, tTmpFont, tBrush, (float)((m_iGraphicWidth - iTextWitdh) / 2), (float)((m_iGraphicHeight / HF_DIVISION_HEIGHT) - (tTmpFont.Height)));
+			m_tGraphic.DrawString(sText, tTmpFont, tBrush, (m_iGraphicWidth - iTextWidth) / 2, (m_iGraphicHeight / HF_DIVISION_HEIGHT) - (tTmpFont.Height));
 
 
 			tFirstPoint = new Point(iMargin, m_iGraphicHeight / HF_DIVISION_HEIGHT + iMargin);
@@ -199,10 +199,10 @@ namespace MathSolver
 				// Shown as "(2 / 5)" at the right margin.
 				sText = "(" + m_iCurrentPageIndex.ToString() + " / " + GetPageCount().ToString() + ")";
 				tTextSize = m_tGraphic.MeasureString(sText, tTmpFont);
-				iTextWitdh = (int)tTextSize.Width;
+				iTextWidth = (int)tTextSize.Width;
 
-				m_tGraphic.DrawString(sText, tTmpFont, tBrush, (float)(m_iGraphicWidth - iMargin - (iTextWitdh)),
-									(float)((m_iGraphicHeight / HF_DIVISION_HEIGHT) - (2 * (m_iGraphicHeight / 45))));
+				m_tGraphic.DrawString(sText, tTmpFont, tBrush, m_iGraphicWidth - iMargin - (iTextWidth),
+									(m_iGraphicHeight / HF_DIVISION_HEIGHT) - (2 * (m_iGraphicHeight / 45)));
 			}
 			tTmpFont.Dispose();
 			tBrush.Dispose();
@@ -270,9 +270,9 @@ namespace MathSolver
 				iFactor = (int)((fFactor * tContentRectangle.Width) / 100);
 				if (m_saLines[j].Value != Color.Transparent)
 				{
-					Rectangle r2 = new Rectangle(iCxPos, iCyPos, iFactor, iHeight);
+					Rectangle tRowRectangle = new Rectangle(iCxPos, iCyPos, iFactor, iHeight);
 					Brush tRowBrush = new SolidBrush(m_saLines[j].Value);
-					m_tGraphic.FillRectangle(tRowBrush, r2);
+					m_tGraphic.FillRectangle(tRowBrush, tRowRectangle);
 					tRowBrush.Dispose();
 				}
 
@@ -369,9 +369,7 @@ namespace MathSolver
 			// 1100 px of height gives 12.2 px content text.
 			float fContentFontSize = m_iGraphicHeight * CPPRV_CONTENT_FONT_PERC;
 
-			Font tTmpFont = new Font(m_tContentFont.Name, fContentFontSize, m_tContentFont.Style, GraphicsUnit.Pixel);
-
-			return tTmpFont;
+			return new Font(m_tContentFont.Name, fContentFontSize, m_tContentFont.Style, GraphicsUnit.Pixel);
 		}
 
 	}
