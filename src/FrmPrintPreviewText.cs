@@ -181,7 +181,7 @@ namespace MathSolver
                 // gives a factor of about 0.707 in both orientations: the landscape preview takes
                 // its height as the width times the factor.
                 m_dFactor = (double)PrdPrint.PrinterSettings.DefaultPageSettings.PaperSize.Width /
-                    (double)PrdPrint.PrinterSettings.DefaultPageSettings.PaperSize.Height;
+                    PrdPrint.PrinterSettings.DefaultPageSettings.PaperSize.Height;
                 LblPrinter.Text = PrdPrint.PrinterSettings.PrinterName;
             }
             catch (Exception)
@@ -376,7 +376,7 @@ namespace MathSolver
         private void PrdPrintDokument_PrintPage(object sender, PrintPageEventArgs e)
         {
             ClassPrintPreviewText tPrintPreview;
-            RectangleF rBoundaries = (RectangleF)e.MarginBounds;
+            RectangleF rBoundaries = e.MarginBounds;
             RectangleF rPrintableArea = e.PageSettings.PrintableArea;
 
             // Mono leaves PrintableArea empty, and places text in points whatever the page unit (text
@@ -557,7 +557,7 @@ namespace MathSolver
         {
             // The text is split on single spaces only. Two spaces in a row give an empty word,
             // which still adds the width of one space.
-            string[] saWords = sText.Split(new string[1] { " " }, StringSplitOptions.None);
+            string[] saWords = sText.Split(new string[] { " " }, StringSplitOptions.None);
             List<string> saLines = new List<string>();
             StringBuilder tLine = new StringBuilder();
             double dActualWidth = 0;
