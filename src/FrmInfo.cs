@@ -183,7 +183,7 @@ namespace MathSolver
                 tLblLanguage.AutoSize = true;
                 // The constructor's second loop replaces this family with tFont.Name; only size 9
                 // and the regular style remain. The same applies to the link label below.
-                tLblLanguage.Font     = new System.Drawing.Font("Microsoft Sans Serif", 9F);
+                tLblLanguage.Font     = new Font("Microsoft Sans Serif", 9F);
                 // Each distance is scaled separately: y = CalcDPIValue(2) + nIndex *
                 // CalcDPIValue(23). Rows beyond the panel's height are reached through
                 // PnlTranslations' AutoScroll.
